@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum Screen
+{
+	Play = 0,
+	GameOver = 1
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+enum TypeBody
+{
+	Sun = 0,
+	Moon = 1
+}
