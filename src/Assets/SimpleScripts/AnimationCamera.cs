@@ -17,7 +17,7 @@ public class AnimationCamera : MonoBehaviour {
 		time = startTime;
 	}
 	void Update () {
-		if (StaticVariables.screen == Screen.Game){
+		if (StaticVariables.screen == Screen.Play){
 		time += Time.deltaTime;
 		speed = speedOn3Min.Evaluate(time/120f);
 		_tr.position += new Vector3(speed * Time.deltaTime * 10f,0,0);

@@ -12,7 +12,7 @@ public class CaseLogic : MonoBehaviour {
 	}
 	
 	void Update () {
-		if (StaticVariables.screen == Screen.Game && (StaticVariables.bottle.position - _tr.position).sqrMagnitude <= 5f && !triggerOpen){
+		if (StaticVariables.screen == Screen.Play && (StaticVariables.bottle.position - _tr.position).sqrMagnitude <= 5f && !triggerOpen){
 					OpenObject();
 					triggerOpen = true;
 		}

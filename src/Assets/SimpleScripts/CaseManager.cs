@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-public enum CarouselState{
-	None,Start,Play,Finish,End
-}
 public class CaseManager : MonoBehaviour {
 	public static CarouselState cState = CarouselState.None;
 	public GameObject prefabCase;

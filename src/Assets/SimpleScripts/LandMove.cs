@@ -10,7 +10,7 @@ public class LandMove : MonoBehaviour {
 	}
 
 	void Update () {
-		if (active && StaticVariables.screen == Screen.Game)
+		if (active && StaticVariables.screen == Screen.Play)
 			_tr.position += new Vector3(speedX * Time.deltaTime,0,0);
 	}
 	void OnBecameVisible() {

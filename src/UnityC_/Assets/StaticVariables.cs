@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class B {
+public class GoogleAnalyticsV3 {
 	public void StartSession() {}
 	public void StopSession() {}
 	public void LogScreen(string s) {}

@@ -56,7 +56,7 @@ public class MainMenuLogic : MonoBehaviour {
 	}
 
 	public void ClickOnOldOldWine() {
-		if(ProgressLoader.GetBottle(Player.Big)) {
+		if(ProgressLoader.GetBottle(Player.OldOldWine)) {
 			StaticVariables.player = Player.OldOldWine;
 			Click();
 			StaticVariables.gaV3.LogEvent("Choose one", "OldOldWine", string.Empty, 1L);
@@ -64,7 +64,7 @@ public class MainMenuLogic : MonoBehaviour {
 	}
 
 	public void ClickOnFridge() {
-		if(ProgressLoader.GetBottle(Player.Big)) {
+		if(ProgressLoader.GetBottle(Player.Fridge)) {
 			StaticVariables.player = Player.Fridge;
 			Click();
 			StaticVariables.gaV3.LogEvent("Choose one", "Fridge", string.Empty, 1L);
@@ -72,7 +72,7 @@ public class MainMenuLogic : MonoBehaviour {
 	}
 
 	public void ClickOnRadio() {
-		if(ProgressLoader.GetBottle(Player.Big)) {
+		if(ProgressLoader.GetBottle(Player.Radio)) {
 			StaticVariables.player = Player.Radio;
 			Click();
 			StaticVariables.gaV3.LogEvent("Choose one", "Radio", string.Empty, 1L);

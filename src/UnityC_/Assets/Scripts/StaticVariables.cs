@@ -1,8 +1,5 @@
 using UnityEngine;
 
-public enum Player {Standart, Long, Big, Acorn, Coconut, Mine, Volleyball, DiscoBall, Duck, Fridge, Radio, OldOldWine, BeachBall};
-public enum Screen {Play, GameOver}
-public enum StatusSeagull {Fly, Attack, Haul, Takeoff}
 
 public static class StaticVariables {
 	public static float quietArea;
