@@ -27,16 +27,7 @@ public class JobTests : GameTest {
 
 	[Fact]
 	public void Tutorial() {
-		Host.Load(2);
-		Animator menu = null;
-		Host.Build(() => {
-			GameObject cam = MainCamera(1);
-			Sea();
-			menu = Add<Animator>(Obj("Menu"));
-			menu.gameObject.AddComponent<Tutorial>();
-			Add<ProgressBar>(Add<SpriteRenderer>(Obj("ProgressBarSR")).gameObject);
-			Bottle<PlayerForTutorial>(Obj("Bottle", -1, 0.6f, cam.transform));
-		});
+		Animator menu = TutorialScene(1).Item1;
 		Run(5);
 		Assert.False(menu.GetBool("win"));
 		Run(3);
@@ -49,20 +40,28 @@ public class JobTests : GameTest {
 		Assert.True(StaticVariables.openNewObject);
 	}
 
-	[Fact]
-	public void TutorialLoseAndHints() {
-		StaticVariables.player = Player.Long;
+	static (Animator, GameObject) TutorialScene(float speed) {
 		Host.Load(2);
 		Animator menu = null;
-		GameObject bottle = null, hints = null;
-		Text hint = null, step = null;
+		GameObject bottle = null;
 		Host.Build(() => {
-			GameObject cam = MainCamera(0);
+			GameObject cam = MainCamera(speed);
 			Sea();
 			menu = Add<Animator>(Obj("Menu"));
 			menu.gameObject.AddComponent<Tutorial>();
 			Add<ProgressBar>(Add<SpriteRenderer>(Obj("ProgressBarSR")).gameObject);
 			bottle = Bottle<PlayerForTutorial>(Obj("Bottle", -1, 0.6f, cam.transform)).gameObject;
+		});
+		return (menu, bottle);
+	}
+
+	[Fact]
+	public void TutorialLoseAndHints() {
+		StaticVariables.player = Player.Long;
+		(Animator menu, GameObject bottle) = TutorialScene(0);
+		GameObject hints = null;
+		Text hint = null, step = null;
+		Host.Build(() => {
 			hints = Obj("Hints");
 			hint = Add<Text>(Obj("Hint", 0, 0, hints.transform));
 			Add<Animator>(Obj("HintAnimation", 0, 0, hints.transform));
@@ -103,13 +102,6 @@ public class JobTests : GameTest {
 		Host.Frame(0.02f);
 		Assert.InRange(Application.loadedLevel, 3, 5);
 		Assert.Equal(Player.Standart, StaticVariables.player);
-	}
-
-	internal static MainMenuLogic MainMenu() {
-		MainMenuLogic menu = null;
-		Host.Build(() => menu = Add<MainMenuLogic>(Obj("MainMenuLogic"), "hide", new Color(0.3f, 0.3f, 0.3f),
-			"standartB", Add<Image>(Obj("S")), "longB", Add<Image>(Obj("L")), "bigB", Add<Image>(Obj("B"))));
-		return menu;
 	}
 
 	[Fact]
@@ -198,7 +190,7 @@ public class JobTests : GameTest {
 
 	[Fact]
 	public void Seagulls() {
-		PlayerController bottle = RuleTests.MeetSeagull(Player.Standart, 0.5f, 5);
+		PlayerController bottle = MeetSeagull(Player.Standart, 0.5f, 5);
 		Assert.False(bottle.alive);
 		Assert.Equal(Screen.GameOver, StaticVariables.screen);
 		Assert.True(bottle.transform.position.y > 1);
@@ -277,12 +269,8 @@ public class JobTests : GameTest {
 		PlayerController bottle = null;
 		Menu menu = null;
 		Host.Build(() => {
-			Obj("Main Camera").AddComponent<Camera>();
 			bottle = Bottle<PlayerController>(Obj("Bottle", 12, 0.5f), true);
-			GameObject canvas = Obj("Menu");
-			canvas.AddComponent<Canvas>();
-			canvas.AddComponent<Animator>();
-			menu = Add<Menu>(canvas, "_text", Add<Text>(Obj("Score")), "gameover", Add<Text>(Obj("Best")));
+			menu = MenuCanvas();
 		});
 		Run(0.1f);
 		Assert.Equal("12", menu._text.text);
@@ -303,7 +291,7 @@ public class JobTests : GameTest {
 	public void Cases() {
 		ProgressLoader.SetOpenBottle(Player.Standart);
 		ProgressLoader.SetOpenBottle(Player.Long);
-		CaseIcon[] icons = RuleTests.CaseScene(100);
+		CaseIcon[] icons = CaseScene(100);
 		Run(0.5f);
 		Transform box = GameObject.Find("Case").transform;
 		Assert.Equal(new Vector3(10, 0, 0), box.position);

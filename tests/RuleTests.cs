@@ -24,7 +24,7 @@ public class RuleTests : GameTest {
 		Assert.Contains(6, Levels());
 		Assert.Contains(8, Levels(true));
 		Host.Load(1);
-		JobTests.MainMenu().ClickOnRadio();
+		MainMenu().ClickOnRadio();
 		Host.Frame(0.02f);
 		Assert.Equal(1, Application.loadedLevel);
 	}
@@ -34,7 +34,7 @@ public class RuleTests : GameTest {
 		for(int i = 0; i < 40; i++) {
 			Host.Load(1);
 			if(island) StaticVariables.LoadLevel();
-			else JobTests.MainMenu().ClickOnStandart();
+			else MainMenu().ClickOnStandart();
 			Host.Frame(0.02f);
 			levels.Add(Application.loadedLevel);
 		}
@@ -81,23 +81,6 @@ public class RuleTests : GameTest {
 		Run(0.1f);
 	}
 
-	internal static PlayerController MeetSeagull(Player player, float bottleY, float seagullX) {
-		StaticVariables.player = player;
-		Host.Load(3);
-		PlayerController bottle = null;
-		Host.Build(() => {
-			Sea();
-			bottle = Bottle<PlayerController>(Obj("Bottle", 2, bottleY), true);
-			GameObject gull = Obj("Seagull", seagullX, 0.5f);
-			gull.AddComponent<SpriteRenderer>();
-			Add<Animator>(Obj("Wings", 0, 0, gull.transform));
-			Add<SeagullBrain>(gull, "_tr", gull.transform, "eyePos", Obj("Eye", -0.3f, 0, gull.transform).transform,
-				"grabPos", Obj("Claws", 0, -0.3f, gull.transform).transform, "speedX", -0.05f, "speedAttack", 10f, "distanceGrab", 0.3f);
-		});
-		Run(1);
-		return bottle;
-	}
-
 	[Fact]
 	public void SeagullsSpareWhatTheyCannotSeeOrHold() {
 		Assert.True(MeetSeagull(Player.Standart, 0.5f, 1).alive);
@@ -111,14 +94,7 @@ public class RuleTests : GameTest {
 
 	[Fact]
 	public void RestartReplaysFiveTimesThenMovesOn() {
-		Menu menu = null;
-		Host.Build(() => {
-			Obj("Main Camera").AddComponent<Camera>();
-			GameObject canvas = Obj("Menu");
-			canvas.AddComponent<Canvas>();
-			canvas.AddComponent<Animator>();
-			menu = Add<Menu>(canvas, "_text", Add<UnityEngine.UI.Text>(Obj("Score")), "gameover", Add<UnityEngine.UI.Text>(Obj("Best")));
-		});
+		Menu menu = MenuCanvas();
 		StaticVariables.countReplayOnLevel = 5;
 		menu.ClickOnRestart();
 		Host.Frame(0.02f);
@@ -128,32 +104,6 @@ public class RuleTests : GameTest {
 		Host.Frame(0.02f);
 		Assert.Equal(4, Application.loadedLevel);
 		Assert.Equal(0, StaticVariables.countReplayOnLevel);
-	}
-
-	// A level with a still bottle at x 0 and a CaseManager whose class points stand at 10, 20, 30 and 40.
-	internal static CaseIcon[] CaseScene(float chance) {
-		StaticVariables.lowerBoundProbability = StaticVariables.upperBoundProbability = chance;
-		Host.Load(3);
-		CaseIcon[] icons = new CaseIcon[13];
-		Host.Build(() => {
-			Bottle<PlayerController>(Obj("Bottle", 0, 0.5f), true);
-			GameObject box = Obj("Case");
-			box.AddComponent<Animator>();
-			box.AddComponent<CaseLogic>();
-			GameObject carousel = Obj("Carousel");
-			for(int i = 0; i < 13; i++)
-				icons[i] = Add<CaseIcon>(Add<SpriteRenderer>(Obj("Icon" + i, i, 0, carousel.transform)).gameObject,
-					"myType", i, "open", new Color(1, 1, 1), "close", new Color(0, 0, 0));
-			Host.Set(icons[10], "myType", Player.Fridge);
-			Host.Set(icons[11], "myType", Player.OldOldWine);
-			GameObject manager = Obj("CaseManager");
-			manager.AddComponent<Animator>();
-			Add<CaseManager>(manager, "prefabCase", Host.Prefab(box), "prefabsIconCase", icons, "speedX", -3f,
-				"easy", Obj("Easy", 10).transform, "d60", Obj("D60", 20).transform, "d100", Obj("D100", 30).transform, "d170", Obj("D170", 40).transform,
-				"left", Obj("Left", -1, 0, carousel.transform).transform, "right", Obj("Right", 12, 0, carousel.transform).transform,
-				"center", Obj("Center", 6, 0, carousel.transform).transform);
-		});
-		return icons;
 	}
 
 	[Fact]
