@@ -135,6 +135,7 @@ public class JobTests : GameTest {
 		Assert.False(flames.isPlaying);
 		Tap(0, 2);
 		Assert.True(Host.quit);
+		Input.mousePosition = new Vector3(400, 240, 0);
 		Input.mouseButton = true;
 		Run(0.1f);
 		Input.mousePosition += new Vector3(-60, 0, 0);
