@@ -14,6 +14,7 @@ public abstract class GameTest {
 		Host.quit = false;
 		Host.Load(3);
 		Input.mouseButton = false;
+		Input.touches = new Touch[0];
 		Host.Frame(0.02f);
 		StaticVariables.gaV3 = new GoogleAnalyticsV3();
 		StaticVariables.player = Player.Standart;

@@ -75,6 +75,11 @@ public class JobTests : GameTest {
 		Run(0.2f);
 		hints.SendMessage("SetText");
 		Assert.Equal("l2", hint.text);
+		StaticVariables.player = Player.Radio;
+		Host.Build(() => Add<TextSystem>(hints, "time", 0.1f, "msg", new[] { "s" }));
+		Run(0.2f);
+		hints.SendMessage("SetText");
+		Assert.Equal("s", hint.text);
 		Assert.Equal("one", step.text);
 		step.gameObject.SendMessage("Next");
 		Run(0.02f);
@@ -220,11 +225,32 @@ public class JobTests : GameTest {
 	public void IslandSunPalmAndReturn() {
 		StaticVariables.openNewObject = true;
 		StaticVariables.newObject = Player.Acorn;
+		ProgressLoader.SetOpenBottle(Player.Standart);
 		Host.Load(1);
 		Transform cam = null;
-		Host.Build(() => cam = Add<KinematicCamera>(Obj("Main Camera"), "pos1", new Vector3(-5, 0, -10)).transform);
+		Host.Build(() => {
+			cam = Add<KinematicCamera>(Obj("Main Camera"), "pos1", new Vector3(-5, 0, -10), "GuiMask", (LayerMask)(1 << 5)).transform;
+			cam.gameObject.AddComponent<Camera>();
+			GameObject standart = Gui("Standart", -5, 0);
+			standart.AddComponent<Animator>();
+			Add<ActiveElement>(standart, "myType", Player.Standart);
+		});
 		Host.Frame(0.02f);
 		Assert.Equal(-5, cam.position.x);
+		TextWriter output = System.Console.Out;
+		StringWriter log = new StringWriter();
+		System.Console.SetOut(log);
+		Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(400, 240) } };
+		Input.mousePosition = new Vector3(400, 240, 0);
+		Input.mouseButton = true;
+		Host.Frame(0.02f);
+		Input.touches[0].phase = TouchPhase.Ended;
+		Input.mouseButton = false;
+		Host.Frame(0.02f);
+		Input.touches = new Touch[0];
+		System.Console.SetOut(output);
+		Assert.Equal(2, log.ToString().Split("Click on GUI").Length);
+		Assert.InRange(Application.loadedLevel, 3, 5);
 		Host.Load(1);
 		Transform sun = null, moon = null;
 		SpriteRenderer light = null;
@@ -248,7 +274,8 @@ public class JobTests : GameTest {
 		});
 		Input.mousePosition = new Vector3(400, 400, 0);
 		Input.mouseButton = true;
-		Host.Frame(0.02f);
+		Run(0.5f);
+		Assert.Equal(2, sun.position.y, 0.01f);
 		Input.mousePosition = new Vector3(400, 80, 0);
 		Run(1);
 		Input.mouseButton = false;

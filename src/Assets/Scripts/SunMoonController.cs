@@ -126,7 +126,7 @@ public class SunMoonController : TappedElement
 	public override void Action ()
 	{
 		target = true;
-		startMousePos = _cam.ScreenToWorldPoint (Input.mousePosition);
+		startMousePos = _cam.ScreenToWorldPoint (Input.mousePosition) - _tr.position;
 		base.Action ();
 	}
 

@@ -22,6 +22,7 @@ public class TextSystem : MonoBehaviour {
 		switch (StaticVariables.player) 
 		{
 		case Player.Standart:
+		default:
 			_msg = msg;
 			break;
 		case Player.Long:

@@ -29,6 +29,7 @@ public class KinematicCamera : MonoBehaviour {
 	[SerializeField] private Vector3 pos4;
 
 	private float _timeSwipe;
+	private bool clicked;
 	[SerializeField] private float timeSwipe = 0.5f;
 
 	void Awake () {
@@ -75,7 +76,7 @@ public class KinematicCamera : MonoBehaviour {
 	
 	void Update() {
 		GetTouchInput();
-		GetMouseInput();
+		if(Input.touches.Length == 0) GetMouseInput();
 
 		
 		//---расчет скоростей---
@@ -88,6 +89,7 @@ public class KinematicCamera : MonoBehaviour {
 			StartPos = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
 			wasAction = true;
 			_timeSwipe = 0;
+			clicked = false;
 		}
 		
 		if(Input.GetMouseButton(0)) {
@@ -106,9 +108,10 @@ public class KinematicCamera : MonoBehaviour {
 			}
 			else {
 				forceFinger = Vector3.zero;
-				if((StartPos - new Vector2(Input.mousePosition.x, Input.mousePosition.y)).sqrMagnitude <= 0.1f) {
+				if(!clicked && (StartPos - new Vector2(Input.mousePosition.x, Input.mousePosition.y)).sqrMagnitude <= 0.1f) {
 					acceleration = forceFinger;
 					Click(false);
+					clicked = true;
 				}
 				wasAction = true;
 			}
@@ -116,7 +119,7 @@ public class KinematicCamera : MonoBehaviour {
 		
 		if(Input.GetMouseButtonUp(0)) {
 			forceFinger = Vector3.zero;
-			if((StartPos - new Vector2(Input.mousePosition.x, Input.mousePosition.y)).sqrMagnitude <= 0.1f) {
+			if(!clicked && (StartPos - new Vector2(Input.mousePosition.x, Input.mousePosition.y)).sqrMagnitude <= 0.1f) {
 				acceleration = forceFinger;
 				Click(false);
 			}
