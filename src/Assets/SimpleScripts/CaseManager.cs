@@ -127,7 +127,7 @@ public class CaseManager : MonoBehaviour {
 					break;
 				case CarouselState.Start:
 					StaticVariables.gaV3.LogScreen("Open carousel");
-					OpenСarousel();
+					OpenCarousel();
 					cState = CarouselState.Play;
 					break;
 				case CarouselState.Play:
@@ -152,7 +152,7 @@ public class CaseManager : MonoBehaviour {
 			}
 		}
 	}
-	void OpenСarousel(){
+	void OpenCarousel(){
 		for (int i = 0; i < prefabsIconCase.Length; i++){
 			prefabsIconCase[i]._go.SetActive(true);
 			prefabsIconCase[i].xSpeed = speedX;
