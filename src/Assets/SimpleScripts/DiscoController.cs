@@ -8,7 +8,7 @@ public class DiscoController : PlayerController {
 	float _timerSave;
 	float timerSave = 1.8f;
 	UFOBrain _ufo;
-	bool t;
+	bool triedSave;
 
 	protected override void Awake(){
 		base.Awake();
@@ -25,12 +25,12 @@ public class DiscoController : PlayerController {
 			}else{
 				_timerSave += Time.deltaTime;
 				_rigid.velocity = Vector2.zero;
-				t = false;
+				triedSave = false;
 			}
 		}
-		if (!alive && !saves && !t){
+		if (!alive && !saves && !triedSave){
 			bool rand = false;
-			t = true;
+			triedSave = true;
 			if (useOneSave){
 				rand = (Random.Range(0,100) > 10 ? false : true);
 			}else{

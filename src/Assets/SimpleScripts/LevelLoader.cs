@@ -44,9 +44,9 @@ public static class LevelLoader {
 		}
 	}
 	static void SaveLoader(){
-		TextAsset TU = Resources.Load("Levels") as TextAsset;
-		Debug.Log(TU.text);
-		File.WriteAllBytes(Application.persistentDataPath + "/Levels.dat",TU.bytes);
+		TextAsset levels = Resources.Load("Levels") as TextAsset;
+		Debug.Log(levels.text);
+		File.WriteAllBytes(Application.persistentDataPath + "/Levels.dat",levels.bytes);
 	}
 	static void FirstInitial(){
 		int length = Application.levelCount - noLevelScene - noLevelSceneDown;
