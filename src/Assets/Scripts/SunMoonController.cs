@@ -58,8 +58,7 @@ public class SunMoonController : TappedElement
 	/// </summary>
 	private void MyLight ()
 	{
-		float rate;
-		rate = ((_tr.position.y + 2.0f) / ((edgeUp.y + 2.0f)));
+		float rate = (_tr.position.y + 2.0f) / (edgeUp.y + 2.0f);
 		if(type == TypeBody.Sun)
 		{
 			_sr.color = Color.Lerp(min, max, rate);
@@ -85,8 +84,7 @@ public class SunMoonController : TappedElement
 		if(Input.GetMouseButton(0))
 		{
 			//двигаем солнцем
-			float pos;
-			pos = _cam.ScreenToWorldPoint(Input.mousePosition).y - startMousePos.y;
+			float pos = _cam.ScreenToWorldPoint(Input.mousePosition).y - startMousePos.y;
 			float lastPos = _tr.position.y;
 			_tr.position = Vector3.Lerp(_tr.position, new Vector3(_tr.position.x, pos, _tr.position.z), Time.deltaTime * 3);
 			//луна движется симметрично солнцу

@@ -89,8 +89,7 @@ public class CaseManager : MonoBehaviour {
 		
 	}
 	Player GetRandomPlayerFromList(List<Player> list){
-		int leng = list.Count;
-		int i = Random.Range(0,leng);
+		int i = Random.Range(0,list.Count);
 		StaticVariables.gaV3.LogEvent("GENERATE CASE",list[i].ToString(),string.Empty,0);
 		return list[i];
 	}
@@ -220,9 +219,7 @@ public class CaseManager : MonoBehaviour {
 	}
 	void FinishCarousel(){
 		float newSpeed = _speed;
-		float distance;
-
-		distance = (myTargetIcon.position - center.position).magnitude;
+		float distance = (myTargetIcon.position - center.position).magnitude;
 		
 		if (myTargetIcon.position.x > center.position.x){
 			if (newSpeed > distance)

@@ -32,8 +32,7 @@ public static class LevelLoader {
 		if (download){
 			int length =  Application.levelCount - noLevelScene - noLevelSceneDown;
 			if (length > Lvls.Length){
-				LevelSerializable[] temp;
-				temp = Lvls;
+				LevelSerializable[] temp = Lvls;
 				FirstInitial();
 				for (int i = 0; i < temp.Length; i++){
 					Lvls[i] = temp[i];
